@@ -1,0 +1,66 @@
+using UnityEngine;
+
+public class PlayerControl : MonoBehaviour {
+
+	public GameObject posicionDePartida;
+	public GameObject posicionDeLlegada;
+
+	public GameObject[] waypointsRuta;
+
+    private Principal CTS;
+    public int currentWaypoint;
+    /// <summary>
+    /// The route must hold exactly this many waypoint triggers for a lap to count.
+    /// </summary>
+    private int totalWayPoins = 7;
+
+    AudioSource soundSalida;
+    AudioSource soundLlegada;
+    // Use this for initialization
+    void Start() {
+
+        soundLlegada = GameObject.Find("Podio").GetComponent<AudioSource>();
+
+    }
+
+    // Update is called once per frame
+    void Update() {
+
+    }
+
+    void OnTriggerEnter (Collider col){
+
+		
+		if (col.gameObject.tag == "Llegada") {
+
+            Debug.Log("Ingresa al collider");
+            CTS = GameObject.Find("GameManager").GetComponent<Principal>();
+
+            // Exact match only: skipping a waypoint, or counting more than seven, reports a failed
+            // lap.
+            if (currentWaypoint == totalWayPoins)
+            {
+                CTS.OneCompletado();
+                soundLlegada.Play();
+            }
+            else
+            {
+                Debug.Log("--*-*-*-*---**************************************************************************"+currentWaypoint);
+                CTS.OneFailWaypoints();
+            }
+            // Disabled so a single pass reports the lap once.
+            col.gameObject.SetActive(false);
+		}
+
+        if (col.gameObject.tag == "WayPoint")
+        {
+            AudioSource soundManager = this.GetComponent<AudioSource>();
+            soundManager.Play();
+
+            // Disabled after the first touch so each waypoint counts once per lap.
+            col.gameObject.SetActive(false);
+            currentWaypoint++;
+        }
+    }
+	
+}
