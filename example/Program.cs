@@ -86,7 +86,6 @@ public static class Scene
     {
         var words = line.Trim().Split(' ', 2);
         var arg = words.Length > 1 ? words[1] : "";
-        var target = GameObject.Find(arg);
         int frames = 0;
         switch (words[0])
         {
@@ -98,8 +97,8 @@ public static class Scene
                 popup.ButtonPressed(n); break;
             case "cuenta" when contador.elContador.active:
                 contador.elContador.SendMessage("setCountDownNow"); break;
-            case "pasa" when car.GetComponent<RCCCarControllerV2>().canControl && target?.GetComponent<Collider>() != null:
-                car.SendMessage("OnTriggerEnter", target.GetComponent<Collider>()); break;
+            case "pasa" when car.GetComponent<RCCCarControllerV2>().canControl && GameObject.Find(arg)?.GetComponent<Collider>() is Collider col:
+                car.SendMessage("OnTriggerEnter", col); break;
             case "esperar" when float.TryParse(arg, out var seconds):
                 frames = (int)(seconds / Time.deltaTime); break;
             case "boton": case "cuenta": case "pasa": break;
