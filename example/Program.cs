@@ -93,7 +93,7 @@ public static class Scene
             case "perdida": principal.MarcaPerdida(); break;
             case "reiniciar": GameObject.Find("BotonReiniciar").GetComponent<ResetScript>().resetScene(); break;
             case "escape": Input.Press(KeyCode.Escape); break;
-            case "boton" when popup.popup.active && int.TryParse(arg, out var n) && n >= 0 && n < 2 && popup.buttons[n].gameObject.active:
+            case "boton" when popup.popup.active && int.TryParse(arg, out var n) && n >= 0 && n < popup.buttons.Length && popup.buttons[n].gameObject.active:
                 popup.ButtonPressed(n); break;
             case "cuenta" when contador.elContador.active:
                 contador.elContador.SendMessage("setCountDownNow"); break;
