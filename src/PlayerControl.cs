@@ -7,7 +7,7 @@ public class PlayerControl : MonoBehaviour {
 
 	public GameObject[] waypointsRuta;
 
-    private Principal CTS;
+    private Principal principal;
     public int currentWaypoint;
     /// <summary>
     /// The route must hold exactly this many waypoint triggers for a lap to count.
@@ -34,19 +34,19 @@ public class PlayerControl : MonoBehaviour {
 		if (col.gameObject.tag == "Llegada") {
 
             Debug.Log("Ingresa al collider");
-            CTS = GameObject.Find("GameManager").GetComponent<Principal>();
+            principal = GameObject.Find("GameManager").GetComponent<Principal>();
 
             // Exact match only: skipping a waypoint, or counting more than seven, reports a failed
             // lap.
             if (currentWaypoint == totalWayPoins)
             {
-                CTS.OneCompletado();
+                principal.OneCompletado();
                 soundLlegada.Play();
             }
             else
             {
                 Debug.Log("--*-*-*-*---**************************************************************************"+currentWaypoint);
-                CTS.OneFailWaypoints();
+                principal.OneFailWaypoints();
             }
             // Disabled so a single pass reports the lap once.
             col.gameObject.SetActive(false);

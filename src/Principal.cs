@@ -6,7 +6,7 @@ using System;
 using UnityEngine.UI;
 public class Principal : MonoBehaviour {
 
-    private ContadorScript CTS;
+    private ContadorScript contador;
     public GameObject gameTimer;
     public GameObject primeraPantalla;
     public GameObject segundaPantalla;
@@ -37,8 +37,8 @@ public class Principal : MonoBehaviour {
         PopupManager.instance.ShowPopup("Debes dar una vuelta completa recorriendo por todos los puntos de control.\n\nPresiona el boton cuando estes listo.", "¡A correr!", (int responseIndex) =>
         {
 
-            CTS = GameObject.Find("GameManager").GetComponent<ContadorScript>();
-            CTS.iniciarContador();
+            contador = GameObject.Find("GameManager").GetComponent<ContadorScript>();
+            contador.iniciarContador();
             ResetWayPoints();
 
         });
@@ -55,8 +55,8 @@ public class Principal : MonoBehaviour {
         PopupManager.instance.ShowPopup("Felicidades completaste el recorrido \n\nEn: " + timeC.ToString("0.00")+" Segundos.", "Reiniciar", "Compartir Facebook", (int responseIndex) =>
         {
 
-            CTS = GameObject.Find("GameManager").GetComponent<ContadorScript>();
-            CTS.iniciarContador();
+            contador = GameObject.Find("GameManager").GetComponent<ContadorScript>();
+            contador.iniciarContador();
             ResetWayPoints();
 			// Static so the score survives the scene load; rounded to whole seconds, e.g. 42.67
 			// becomes "43".
@@ -79,8 +79,8 @@ public class Principal : MonoBehaviour {
         PopupManager.instance.ShowPopup("No Completado.\n\nDebes pasar por todos los puntos de control.", "Reiniciar", (int responseIndex) =>
         {
 
-            CTS = GameObject.Find("GameManager").GetComponent<ContadorScript>();
-            CTS.iniciarContador();
+            contador = GameObject.Find("GameManager").GetComponent<ContadorScript>();
+            contador.iniciarContador();
             ResetWayPoints();
 
         });
@@ -110,7 +110,7 @@ public class Principal : MonoBehaviour {
         PopupManager.instance.ShowPopup("Marca Dakar Bolivia encontrada\n\n", "Siguiente", (int responseIndex) =>
         {              
             
-            CTS = GameObject.Find("GameManager").GetComponent<ContadorScript>();
+            contador = GameObject.Find("GameManager").GetComponent<ContadorScript>();
             primeraPantalla.SetActive(false);
             segundaPantalla.SetActive(true);
             OneIniciado();

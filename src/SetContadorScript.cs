@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class SetContadorScript : MonoBehaviour {
-    private ContadorScript CTS;
+    private ContadorScript contador;
     public GameObject carPlayer;
 
 
@@ -10,8 +10,8 @@ public class SetContadorScript : MonoBehaviour {
     /// </summary>
     public void setCountDownNow()
     {
-        CTS = GameObject.Find("GameManager").GetComponent<ContadorScript>();
-        CTS.counterDownDone = true;
+        contador = GameObject.Find("GameManager").GetComponent<ContadorScript>();
+        contador.counterDownDone = true;
         carPlayer.GetComponent<RCCCarControllerV2>().canControl = true;
     }
 
