@@ -12,7 +12,7 @@ public class PlayerControl : MonoBehaviour {
     /// <summary>
     /// The route must hold exactly this many waypoint triggers for a lap to count.
     /// </summary>
-    private int totalWayPoins = 7;
+    private int totalWayPoints = 7;
 
     AudioSource soundSalida;
     AudioSource soundLlegada;
@@ -38,7 +38,7 @@ public class PlayerControl : MonoBehaviour {
 
             // Exact match only: skipping a waypoint, or counting more than seven, reports a failed
             // lap.
-            if (currentWaypoint == totalWayPoins)
+            if (currentWaypoint == totalWayPoints)
             {
                 principal.OneCompletado();
                 soundLlegada.Play();
