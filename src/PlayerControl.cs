@@ -54,8 +54,7 @@ public class PlayerControl : MonoBehaviour {
 
         if (col.gameObject.tag == "WayPoint")
         {
-            AudioSource soundManager = this.GetComponent<AudioSource>();
-            soundManager.Play();
+            GetComponent<AudioSource>().Play();
 
             // Disabled after the first touch so each waypoint counts once per lap.
             col.gameObject.SetActive(false);

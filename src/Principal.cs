@@ -74,7 +74,6 @@ public class Principal : MonoBehaviour {
 
     public void OneFailWaypoints()
     {
-        float time = gameTimer.GetComponent<STK_Timer>().GetTimerValue();
         Debug.Log("Entra aqui");
         PopupManager.instance.ShowPopup("No Completado.\n\nDebes pasar por todos los puntos de control.", "Reiniciar", (int responseIndex) =>
         {
